@@ -52,8 +52,7 @@ public class LevelTimer : MonoBehaviour
 	
 	public float getTimeElapsed()
 	{
-		// Example: 180 s at start, 30 s added, 100 s left gives 110 s. Time from addTime lowers
-		// the result.
+		// Example: 180 s at start, 30 s added, 100 s left gives 110 s.
 		float timeElapsed = origTime - TimerInSecs;
 		return timeElapsed;
 	}
@@ -78,6 +77,7 @@ public class LevelTimer : MonoBehaviour
 	
 	public void addTime (int time) {
 		TimerInSecs += time;
+		origTime += time;
 	}
 	
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LevelMenuManager : MonoBehaviour {
+	public bool isGameOver = false;
+}
