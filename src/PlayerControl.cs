@@ -36,15 +36,10 @@ public class PlayerControl : MonoBehaviour {
 	void Update()
 	{
 
-		// This is computed every frame and read in FixedUpdate. It is true when the line to the
+		// This is computed every frame. It is true when the line to the
 		// groundCheck child touches the Ground layer.
 		grounded = Physics2D.Linecast(transform.position, groundCheck.position, 1 << LayerMask.NameToLayer("Ground"));
 
-	}
-	
-	
-	void FixedUpdate () 
-	{		
 		if (Input.GetKeyDown(KeyCode.A))
 		{
 			hideInShell ();
@@ -67,6 +62,11 @@ public class PlayerControl : MonoBehaviour {
 			anim.SetBool("Jump", true);
 		}
 		
+	}
+	
+	
+	void FixedUpdate () 
+	{		
 		float h = 0;
 	
 		if (mobileControls)
