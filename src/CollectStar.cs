@@ -18,11 +18,15 @@ public class CollectStar : MonoBehaviour {
 
 	private GameObject bazooka;
 
+	void Awake () {
+		// Found while still active, since tag lookup skips inactive objects.
+		if(rocket == true)
+			bazooka = GameObject.FindGameObjectWithTag("Gun");
+	}
+
 	// Use this for initialization
 	void Start () {
-		// Found while still active, since tag lookup skips inactive objects.
 		if(rocket == true) {
-			bazooka = GameObject.FindGameObjectWithTag("Gun");
 			bazooka.SetActive(false);
 		}
 	}

@@ -149,6 +149,5 @@ public static class Engine {
 		GameObject.all.Clear();
 		waiting.Clear();
 		Input.touches = new Touch[0];
-		Input.acceleration = new Vector3();
 	}
 }

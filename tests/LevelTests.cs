@@ -1,9 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-// One class: the stand-ins' static state allows one test at a time, each on a new level.
+// One class: the stand-ins' static state allows one test at a time, each on a new level;
+// the star is a second rocket.
 public class LevelTests : Level {
-	public LevelTests () => begin();
+	public LevelTests () { get<CollectStar>(star).rocket = true; begin(); }
 
 	void frames (int count) { for (int i = 0; i < count; i++) Engine.Frame(); }
 	void touch (float x) => Input.touches = new[] { new Touch { position = new Vector2(x, 0) } };
