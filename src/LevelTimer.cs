@@ -34,7 +34,7 @@ public class LevelTimer : MonoBehaviour
 				// The countdown pauses while the menu reports game over, so a finished level keeps
 				// its remaining time.
 				TimerInSecs -= Time.deltaTime;
-				timerText.label.text = "" + formatTimeInMins (TimerInSecs);
+				timerText.label.text = formatTimeInMins (TimerInSecs);
 			}
 			
 			// This runs only once, because setting outOfTime stops both the countdown and repeated
