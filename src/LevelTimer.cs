@@ -53,8 +53,7 @@ public class LevelTimer : MonoBehaviour
 	public float getTimeElapsed()
 	{
 		// Example: 180 s at start, 30 s added, 100 s left gives 110 s.
-		float timeElapsed = origTime - TimerInSecs;
-		return timeElapsed;
+		return origTime - TimerInSecs;
 	}
 	
 	string formatTimeInMins(float timer)
