@@ -117,8 +117,7 @@ public class PlayerControl : MonoBehaviour {
 
 			if (rigidbody2D.velocity.x > 4 || rigidbody2D.velocity.x < -4)
 			{
-				Vector2 velocity = new Vector2(rigidbody2D.velocity.x / 2, rigidbody2D.velocity.y);
-				rigidbody2D.velocity = velocity;
+				rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x / 2, rigidbody2D.velocity.y);
 			}
 				
 		}
